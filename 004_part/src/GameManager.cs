@@ -122,8 +122,8 @@ public class GameManager : MonoBehaviour
 
     public void AddSegment()
     {
-        // Instantiate a new segment and add it to the caterpillar.
-        CaterpillarSegment newSegment = Instantiate(segmentPrefab);
+        // Instantiate a new segment at the tail's hand point and add it to the caterpillar.
+        CaterpillarSegment newSegment = Instantiate(segmentPrefab, segments[segments.Count - 1].handTransform.position, segments[segments.Count - 1].transform.rotation);
         // The new segment follows the current tail. The list must therefore be non-empty, because
         // an empty list makes index Count - 1 equal to -1.
         newSegment.leader = segments[segments.Count - 1].transform;
@@ -183,18 +183,18 @@ public class GameManager : MonoBehaviour
     public void EndGame(bool lostGame)
     {
         text_GameOver.enabled = true;
+        // Either end stops the timer and proximity coroutines, so a win stays a win.
+        StopAllCoroutines();
 
         if (lostGame)
         {
             text_GameOver.text = "GAME OVER: \nYOU LOST";
-            // Only a loss stops the timer and proximity coroutines. After a win, both keep
-            // running.
-            StopAllCoroutines();
         }
         else
         {
             text_GameOver.text = "GAME OVER: \nYOU WON!";
         }
+        HighScores.TryWriteScore(GetScore(), System.DateTime.Today.ToString("yyyy-MM-dd")); // Save the score with the day's date.
         UpdateUI();
     }
 

@@ -1,9 +1,7 @@
 using UnityEngine;
 
-/// <summary>
-/// Declares no members, so it adds nothing beyond its type.
-/// </summary>
 public class CaterpillarSegment : MonoBehaviour
 {
-
+    public Transform leader;                    // The head or the segment in front of this one.
+    public Transform handTransform;             // The point that the segment behind moves toward.
 }

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 public class WorldManager : MonoBehaviour
 {
     /// <summary>
-    /// Index into worldList. StartGame resets it without loading anything.
+    /// Index into worldList. StartGame resets it and loads the map.
     /// </summary>
     public int currentScene = 0;
 
@@ -18,9 +18,15 @@ public class WorldManager : MonoBehaviour
         worldList.Add("Caterpillar");
     }
 
+    private void Start()
+    {
+        StartGame();
+    }
+
     public void StartGame()
     {
         currentScene = 0;
+        StartCoroutine(LoadSceneReload());
     }
 
     public void NextScene()
