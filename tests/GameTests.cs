@@ -114,11 +114,15 @@ public class GameTests
     [Fact]
     public void HeadTurnsWithTheAxisAndTheSegmentFollows()
     {
-        string look = LastLook(Play(NewFolder(), "click Start", "axis Horizontal 1", "wait 0.5", "axis Horizontal 0", "wait 1", "look"));
-        (float x, float z) head = Position(look, "Head"), segment = Position(look, "Segment");
+        string[] looks = Play(NewFolder(), "click Start", "axis Horizontal 1", "wait 0.5", "axis Horizontal 0", "wait 1", "look",
+            "axis Horizontal 1", "wait 3", "look", "wait 1", "look").Split("scene ").Skip(1).ToArray();
+        (float x, float z) head = Position(looks[0], "Head"), segment = Position(looks[0], "Segment");
         Assert.Equal(2.64, head.x, 0.1);     // A quarter turn to the right, then straight on along +x.
         Assert.Equal(0.64, head.z, 0.1);
         Assert.InRange(MathF.Sqrt(MathF.Pow(head.x - segment.x, 2) + MathF.Pow(head.z - segment.z, 2)), 1f, 1.5f);
+        // While the head circles within the segment distance, the segment rests.
+        Assert.Equal(Position(looks[1], "Segment"), Position(looks[2], "Segment"));
+        Assert.NotEqual(Position(looks[1], "Head"), Position(looks[2], "Head"));
     }
 
     [Fact]
