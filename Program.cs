@@ -31,8 +31,8 @@ public static class Program
         GameObject map = new GameObject("Map") { prefab = true };
         map.AddComponent<Grid>().cellSize = new Vector3(4, 1, 4);
         Map mapScript = map.AddComponent<Map>();
-        typeof(Map).GetField("length", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(mapScript, 2);
-        typeof(Map).GetField("height", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(mapScript, 2);
+        foreach (string side in new[] { "length", "height" })
+            typeof(Map).GetField(side, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(mapScript, 2);
         Resources.assets["Map/Map"] = map;
         List<Food> foods = new List<Food> { FoodPrefab("Leaf"), FoodPrefab("Berry") };
         CaterpillarSegment segmentPrefab = Segment(new GameObject("Segment") { prefab = true });

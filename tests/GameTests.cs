@@ -25,8 +25,10 @@ public class GameTests
 
     private static string NewFolder() => Directory.CreateTempSubdirectory("caterpillar").FullName;
 
-    // What the last `look` showed.
-    private static string LastLook(string output) => output.Substring(output.LastIndexOf("scene "));
+    // What each `look` showed, and the last one.
+    private static string[] Looks(string output) => output.Split("scene ").Skip(1).ToArray();
+
+    private static string LastLook(string output) => Looks(output).Last();
 
     private static (float x, float z) Position(string look, string name)
     {
@@ -61,7 +63,7 @@ public class GameTests
     {
         string output = Play(NewFolder(), "click Settings", "look", "slider Speed 50.5", "look", "click Save",
             "click Settings", "look", "slider TotalTime 45", "click Return", "click Settings", "look");
-        string[] looks = output.Split("scene ").Skip(1).ToArray();
+        string[] looks = Looks(output);
         Assert.Contains("Speed: 33\nStopTime: 25\nTotalTime: 30\nMaxLevels: 3\nSpeedLabel: 33.0x\nStopTimeLabel: 25.0x\nTotalTimeLabel: 30s\nMaxLevelsLabel: 3\n", looks[0]);
         Assert.Contains("SpeedLabel: 50.5x", looks[1]);
         Assert.Contains("Speed: 50.5", looks[2]);
@@ -92,7 +94,7 @@ public class GameTests
     public void WorldStartsWithFoodOnEachCellAndTheClockRunning()
     {
         string output = Play(NewFolder(), "click Start", "wait 1", "look", "wait 0.5", "look", "wait 1.5", "look");
-        string[] looks = output.Split("scene ").Skip(1).ToArray();
+        string[] looks = Looks(output);
         Assert.Equal(4, Foods(looks[0]));
         foreach (string cell in new[] { "(-2.00, 0.50, -2.00)", "(-2.00, 0.50, 2.00)", "(2.00, 0.50, -2.00)", "(2.00, 0.50, 2.00)" })
             Assert.Contains("(Clone) at " + cell, looks[0]);
@@ -105,7 +107,7 @@ public class GameTests
     public void HealthBarFallsFromGreenToYellowToRed()
     {
         string output = Play(NewFolder(), "click Start", "wait 1", "look", "wait 19", "look", "wait 7", "look");
-        string[] looks = output.Split("scene ").Skip(1).ToArray();
+        string[] looks = Looks(output);
         Assert.Contains("HealthFill: fill 1.00 RGBA(0.000, 1.000, 0.000, 1.000)", looks[0]);
         Assert.Contains("HealthFill: fill 0.43 RGBA(1.000, 1.000, 0.000, 1.000)", looks[1]);
         Assert.Contains("HealthFill: fill 0.22 RGBA(1.000, 0.000, 0.000, 1.000)", looks[2]);
@@ -114,8 +116,8 @@ public class GameTests
     [Fact]
     public void HeadTurnsWithTheAxisAndTheSegmentFollows()
     {
-        string[] looks = Play(NewFolder(), "click Start", "axis Horizontal 1", "wait 0.5", "axis Horizontal 0", "wait 1", "look",
-            "axis Horizontal 1", "wait 3", "look", "wait 1", "look").Split("scene ").Skip(1).ToArray();
+        string[] looks = Looks(Play(NewFolder(), "click Start", "axis Horizontal 1", "wait 0.5", "axis Horizontal 0", "wait 1", "look",
+            "axis Horizontal 1", "wait 3", "look", "wait 1", "look"));
         (float x, float z) head = Position(looks[0], "Head"), segment = Position(looks[0], "Segment");
         Assert.Equal(2.64, head.x, 0.1);     // A quarter turn to the right, then straight on along +x.
         Assert.Equal(0.64, head.z, 0.1);
