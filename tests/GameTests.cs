@@ -101,6 +101,14 @@ public class GameTests
         Assert.Contains("(Clone) at (2.00, 0.00, 2.00)", looks[1]); // Food bobs.
         Assert.Contains("Time: TIME: 0:29", looks[0]);
         Assert.Contains("Time: TIME: 0:27", looks[2]);
+
+        // A map with odd sides has a cell for each food too.
+        UnityEngine.GameObject odd = new UnityEngine.GameObject("Odd");
+        odd.AddComponent<UnityEngine.Grid>();
+        Map map = odd.AddComponent<Map>();
+        foreach (string side in new[] { "length", "height" })
+            typeof(Map).GetField(side, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(map, 3);
+        Assert.Equal(9, map.GetMapPositions().Distinct().Count());
     }
 
     [Fact]
@@ -154,7 +162,7 @@ public class GameTests
         File.WriteAllText(Path.Combine(data, "highscore.dat"),
             "{\"Scores\":[{\"Points\":5,\"Date\":\"a\"},{\"Points\":1,\"Date\":\"b\"},{\"Points\":0,\"Date\":\"c\"}]}");
         Assert.Contains("GameOver: GAME OVER: \nYOU LOST", LastLook(Play(data, "click Start", "wait 31", "look")));
-        Assert.Contains("Points1: 5\nDate1: a\nPoints2: 2\nDate2: " + DateTime.Today.ToString("yyyy-MM-dd") + "\nPoints3: 0",
+        Assert.Contains("Points1: 5\nDate1: a\nPoints2: 2\nDate2: " + DateTime.Today.ToString("yyyy-MM-dd") + "\nPoints3: 1\nDate3: b",
             Play(data, "click HighScores", "look"));
     }
 

@@ -91,14 +91,11 @@ public class GameManager : MonoBehaviour
         // index throws.
         newSegment.transform.position = segments[lastInd].transform.position - segments[lastInd].transform.forward * segmentDistance;
         
-        // Make the new segment look towards the second-to-last one
+        // Make the new segment look towards the last one
         newSegment.transform.LookAt(segments[lastInd].transform);
         
-        // Choose which segment to start following, based on the 2nd to last. This makes it so all segments on the caterpillar are following other segments down the chain instead of the head always
-        int lastInd2 = lastInd - 1;
-        // Follows the second-to-last entry rather than the tail; with a single entry in segments
-        // lastInd2 is -1, so it falls back to index 0.
-        int followInd = lastInd2 >= 0 ? lastInd2 : 0;
+        // Choose which segment to start following: the last one. This makes it so all segments on the caterpillar are following other segments down the chain instead of the head always
+        int followInd = lastInd;
         
         // Start following that segment
         newSegment.StartFollow(segments[followInd], segmentDistance);

@@ -92,12 +92,11 @@ public class Map : MonoBehaviour
     /// <returns></returns>
     public Vector3 GetRandomPosition(Vector3[] suggestions = null)
     {
-        // The range is centred on world zero and ignores the map's position and the radii, so
-        // spawns only line up with the map when it sits at the origin.
+        // The range is centred on the map's position and ignores the radii.
         return new Vector3(
-            Random.Range(-width / 2, width / 2),
+            transform.position.x + Random.Range(-width / 2, width / 2),
             0,
-            Random.Range(-length / 2, length / 2)
+            transform.position.z + Random.Range(-length / 2, length / 2)
             );
     }
 }

@@ -57,9 +57,12 @@ public static class HighScores
             // For every score saved
             for (int i = 0; i < highScores.Length; i++)
             {
-                // Replace if the new score is bigger than the old one
+                // Insert if the new score is bigger than the old one, shifting the lower ones down
                 if (highScores[i].Points < score)
                 {
+                    for (int j = highScores.Length - 1; j > i; j--)
+                        highScores[j] = highScores[j - 1];
+                    highScores[i] = new Score();
                     highScores[i].Points = score;
                     highScores[i].Date = date;
                     WriteScores(highScores);

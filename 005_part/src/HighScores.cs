@@ -31,7 +31,7 @@ public static class HighScores
             return null;
         }
 
-        return new Score[3];
+        return new Score[] { new Score(), new Score(), new Score() };
     }
 
     public static void WriteScores(Score[] scores)

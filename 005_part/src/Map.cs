@@ -23,9 +23,9 @@ public class Map : MonoBehaviour
         Vector3[] positions = new Vector3[length * height];
 
         // i runs across both loops, so each cell gets the next slot.
-        for(int x = -length / 2, i = 0; x < length / 2; x++)
+        for(int x = -length / 2, i = 0; x < length - length / 2; x++)
         {
-            for (int z = -height / 2; z < height / 2; z++, i++)
+            for (int z = -height / 2; z < height - height / 2; z++, i++)
             {
                 positions[i] = grid.GetCellCenterWorld(new Vector3Int(x, 0, z));
             }
