@@ -1,5 +1,5 @@
 // Stand-in for the editor's sysroot package base class and its platform names, written from the two
-// IL2CPP classes that use them (002 and 006). No editor runs here.
+// IL2CPP classes that use them (UnityEditor/Il2Cpp). No editor runs here.
 using System.Collections.Generic;
 using System.IO;
 
