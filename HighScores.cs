@@ -77,7 +77,7 @@ public static class HighScores
 
             // There are always exactly three slots, which matches the three rows in
             // HighScoreManager.
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < highScores.Length; i++)
             {
                 highScores[i] = new Score();
                 highScores[i].Points = 0;
