@@ -158,14 +158,14 @@ public class GameManager : MonoBehaviour
         text_Time.text = "TIME: " + minutes + ":" + seconds;
 
         // Update the head health bar 
-        image_HealthFill.fillAmount = headSegment.GetComponent<CaterpillarHealphCalculator>().health / 100;
+        image_HealthFill.fillAmount = headSegment.GetComponent<CaterpillarHealthCalculator>().health / 100;
 
         // Set color based on health value
-        if (headSegment.GetComponent<CaterpillarHealphCalculator>().health > 50)
+        if (headSegment.GetComponent<CaterpillarHealthCalculator>().health > 50)
         {
             image_HealthFill.color = Color.green; // Verde si el valor está entre 100 y 50
         }
-        else if (headSegment.GetComponent<CaterpillarHealphCalculator>().health > 25)
+        else if (headSegment.GetComponent<CaterpillarHealthCalculator>().health > 25)
         {
             image_HealthFill.color = Color.yellow; // Amarillo si el valor está entre 50 y 25
         }

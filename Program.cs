@@ -82,7 +82,7 @@ public static class Program
             head.VelocityHealth = 3;
             head.HealthReductionSpeed = 10;
             head.gameObject.AddComponent<CaterpillarMovement>();
-            head.gameObject.AddComponent<CaterpillarHealphCalculator>();
+            head.gameObject.AddComponent<CaterpillarHealthCalculator>();
             head.gameObject.AddComponent<SphereCollider>().radius = 0.4f;
             CaterpillarSegment first = Segment(new GameObject("Segment"));
             first.transform.position = new Vector3(0, 0.5f, -1);

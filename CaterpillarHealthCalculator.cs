@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CaterpillarHealphCalculator : MonoBehaviour
+public class CaterpillarHealthCalculator : MonoBehaviour
 {
     public float health = 100;                  // The head's health, full at 100.
 
